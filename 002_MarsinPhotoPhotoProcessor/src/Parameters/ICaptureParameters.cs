@@ -14,6 +14,18 @@ using Mars.inPhoto.PhotoProcessor.Targets;
 namespace Mars.inPhoto.PhotoProcessor.Parameters
 {
 	/// <summary>
+	/// Collects the files and target for a run; IsValid tells whether it may start.
+	/// </summary>
+	public interface ICaptureParameters
+	{
+		string[] Files { get; }
+		IFileTarget Target { get; }
+		bool IsValid { get; }
+
+		void Prepare(IEnumerable<string> items);
+	}
+
+	/// <summary>
 	/// IsValid stays false unless every check in Validate passes.
 	/// </summary>
 	public abstract class CaptureParameters : ICaptureParameters
