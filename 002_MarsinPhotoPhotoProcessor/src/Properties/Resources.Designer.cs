@@ -41,6 +41,12 @@ namespace Mars.inPhoto.PhotoProcessor.Properties {
             }
         }
         
+        internal static string FileExists {
+            get {
+                return ResourceManager.GetString("FileExists", resourceCulture);
+            }
+        }
+        
         internal static string NothingToProcess {
             get {
                 return ResourceManager.GetString("NothingToProcess", resourceCulture);
