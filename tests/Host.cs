@@ -8,6 +8,7 @@ using Mars.inPhoto.Core.CommandLine;
 using Mars.inPhoto.Core.Processing;
 using Mars.inPhoto.Core.Services;
 using Mars.inPhoto.PhotoProcessor;
+using Mars.inPhoto.PhotoProcessor.Gui;
 using Xunit;
 using CoreSettings = Mars.inPhoto.Core.Properties.Settings;
 using Settings = Mars.inPhoto.PhotoProcessor.Properties.Settings;
@@ -44,19 +45,25 @@ namespace Tests
 			builder.RegisterType<FileCaptureDestination>();
 			builder.RegisterType<ClipboardCaptureDestination>();
 			builder.RegisterType<TwainCaptureDestination>();
+			builder.RegisterType<FileSourceConnectorFactory>();
+			builder.RegisterType<ConsoleFileBrowserProvider>().As<IFileBrowserProvider>().SingleInstance();
 			Container = builder.Build();
 			Controller = Container.Resolve<ApplicationControllerBase>();
 			Controller.Initialize();
 		}
 
 		/// <summary>
-		/// Null when the capture did not start.
+		/// Null when the capture did not start. Without entries the source stays as connected.
 		/// </summary>
 		public CaptureResult? Capture<T>(params string[] entries) where T : ICaptureDestination
 		{
 			var done = new TaskCompletionSource<CaptureResult>();
 			Controller.CaptureCompleted += (s, e) => done.TrySetResult(e.Data);
-			Controller.ConnectCamera(FileSourceInfo.FromEntries(entries, null));
+			if( entries.Length > 0 )
+			{
+				Controller.ConnectCamera(FileSourceInfo.FromEntries(entries, null));
+			}
+
 			if( Controller.CaptureImage(Container.Resolve<T>()) )
 			{
 				return null;

@@ -36,10 +36,14 @@ namespace Mars.inPhoto.PhotoProcessor.Gui
     {
         public Lazy<IFileBrowserProvider> Provider { get; set; }
 
+        public ApplicationControllerBase Controller { get; set; }
+
         public void Connect()
         {
             // The browser is created lazily on first connect and opens the saved folder.
-            Provider.Value.Browser.Navigate(Properties.Settings.Default.Path);
+            var browser = Provider.Value.Browser;
+            browser.SelectionChanged += (s, e) => Controller.ConnectCamera(FileSourceInfo.FromEntries(e.Data, null));
+            browser.Navigate(PhotoProcessor.Properties.Settings.Default.Path);
         }
 
         public void Reconnect() { }
