@@ -8,6 +8,7 @@ using Autofac;
 using ImageProcessorModule;
 using Mars.Common.Options;
 using Mars.Common.Updates;
+using Mars.inPhoto.Core;
 using Mars.inPhoto.Core.CaptureDestinations;
 using Mars.inPhoto.Core.Options;
 using Mars.inPhoto.Core.Processing;
@@ -133,7 +134,7 @@ namespace Tests
 			File.WriteAllText(Path.Combine(dir, "c.txt"), "text");
 			Settings.Default.Path = dir;
 
-			host.Container.Resolve<FileSourceConnectorFactory>().Create(false, null).Connect();
+			host.Container.Resolve<IImageSourceConnector>().Connect();
 
 			var browser = (ImageBrowser)host.Container.Resolve<IFileBrowserProvider>().Browser;
 			var list = (ListView)browser.Controls[0];
@@ -164,7 +165,7 @@ namespace Tests
 			Settings.Default.PlaceInSource = false;
 			Settings.Default.Destination = Files.Dir();
 
-			host.Container.Resolve<FileSourceConnectorFactory>().Create(true, dir).Connect();
+			host.Container.Resolve<IImageSourceConnector>().Connect();
 
 			Assert.Equal(CaptureResult.SUCCESS, host.Capture<FileCaptureDestination>());
 			Assert.Equal(new[] { "b.png" }, Directory.GetFiles(Settings.Default.Destination).Select(Path.GetFileName));

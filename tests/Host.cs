@@ -16,7 +16,7 @@ using Settings = Mars.inPhoto.PhotoProcessor.Properties.Settings;
 namespace Tests
 {
 	/// <summary>
-	/// The module's services as the host joins them, with messages recorded and questions answered
+	/// The GUI module as the host joins it, with messages recorded and questions answered
 	/// by Answer. Settings start from the defaults every test relies on.
 	/// </summary>
 	class Host : IMessagingService
@@ -28,6 +28,21 @@ namespace Tests
 
 		public Host(params string[] args)
 		{
+			ResetSettings();
+			var builder = new ContainerBuilder();
+			builder.RegisterModule(new PhotoProcessorGuiModule());
+			builder.RegisterInstance(new CommandLineService(args)).As<ICommandLineService<CommandLineParameters>>();
+			builder.RegisterInstance(this).As<IMessagingService>();
+			builder.RegisterType<FileCaptureDestination>();
+			builder.RegisterType<ClipboardCaptureDestination>();
+			builder.RegisterType<TwainCaptureDestination>();
+			Container = builder.Build();
+			Controller = Container.Resolve<ApplicationControllerBase>();
+			Controller.Initialize();
+		}
+
+		public static void ResetSettings()
+		{
 			var settings = Settings.Default;
 			settings.PlaceInSource = true;
 			settings.MoveUnprocessed = settings.Remove = settings.RemoveToRecycle = false;
@@ -36,20 +51,6 @@ namespace Tests
 			new FileItemFilter { AllowedExtensionsIndices = new[] { 0, 1, 2, 3, 4, 5, 6 } };
 			CoreSettings.Default.EnableImageProcessing = true;
 			CoreSettings.Default.SetImageResolution = false;
-
-			var builder = new ContainerBuilder();
-			builder.RegisterServices(typeof( ApplicationController ).Assembly);
-			builder.RegisterType<ApplicationController>().As<ApplicationControllerBase>().SingleInstance().PropertiesAutowired();
-			builder.RegisterInstance(new CommandLineService(args)).As<ICommandLineService<CommandLineParameters>>();
-			builder.RegisterInstance(this).As<IMessagingService>();
-			builder.RegisterType<FileCaptureDestination>();
-			builder.RegisterType<ClipboardCaptureDestination>();
-			builder.RegisterType<TwainCaptureDestination>();
-			builder.RegisterType<FileSourceConnectorFactory>();
-			builder.RegisterType<ConsoleFileBrowserProvider>().As<IFileBrowserProvider>().SingleInstance();
-			Container = builder.Build();
-			Controller = Container.Resolve<ApplicationControllerBase>();
-			Controller.Initialize();
 		}
 
 		/// <summary>
