@@ -3,6 +3,8 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Windows.Forms;
+using Autofac;
+using Mars.inPhoto.PhotoProcessor;
 using Mars.inPhoto.Core.CaptureDestinations;
 using Mars.inPhoto.Core.Processing;
 using Xunit;
@@ -171,6 +173,22 @@ namespace Tests
 
 				Assert.True(File.Exists(Path.Combine(output, item[1])));
 			}
+		}
+
+		[Fact]
+		public void FileSystemServiceCopiesAndMovesFilesIntoAFolder()
+		{
+			var fileSystem = new Host().Container.Resolve<IFileSystemService>();
+			var source = Files.Image(Files.Dir(), "a.png");
+			var copies = Files.Dir();
+			var moved = Files.Dir();
+
+			fileSystem.DoFileOperation(new[] { source }, copies, FileOperation.Copy);
+			Assert.True(File.Exists(source));
+			fileSystem.DoFileOperation(new[] { source }, moved, FileOperation.Move);
+			Assert.False(File.Exists(source));
+
+			Assert.True(File.Exists(Path.Combine(copies, "a.png")) && File.Exists(Path.Combine(moved, "a.png")));
 		}
 	}
 }

@@ -78,7 +78,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void FilterIsSavedAndDropsOtherExtensions()
+		public void FilterIsKeptInTheSettingsFileAndDropsOtherExtensions()
 		{
 			string a, b;
 			var dir = MakeTree(out a, out b);
@@ -86,6 +86,7 @@ namespace Tests
 			new FileItemFilter { AllowedExtensionsIndices = new[] { 4 } };
 
 			Assert.Equal(new[] { 4 }, new FileItemFilter().AllowedExtensionsIndices);
+			Assert.Equal(new[] { ".png" }, new Mars.inPhoto.PhotoProcessor.Properties.Settings().ExtensionsFilter);
 			Assert.True(new FileItemFilter().IsFileAllowed("X.PNG"));
 			Assert.Equal(new[] { a }, SelectedFiles.Collect(new[] { a, b }, true));
 		}
