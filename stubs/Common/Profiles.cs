@@ -18,8 +18,6 @@ namespace Mars.Common.Profiles
 
 	public abstract class ModuleAppSettings
 	{
-		private readonly Dictionary<string, SettingsType> configSettings = new Dictionary<string, SettingsType>();
-
 		public abstract string ModuleId { get; }
 
 		public abstract ApplicationSettingsBase ModuleSettings { get; }
@@ -37,12 +35,11 @@ namespace Mars.Common.Profiles
 			return new PropertyNames<T>();
 		}
 
+		/// <summary>
+		/// The host's profile switching is not rebuilt, so the names are not kept.
+		/// </summary>
 		protected void AddConfigSettings(IEnumerable<string> names, SettingsType type)
 		{
-			foreach( var name in names )
-			{
-				configSettings[name] = type;
-			}
 		}
 
 		public class PropertyNames<T>

@@ -34,11 +34,6 @@ namespace Mars.Common.Tools
 		/// </summary>
 		public static Rectangle StretchTo(Size image, Size cell)
 		{
-			if( image.Width <= 0 || image.Height <= 0 )
-			{
-				return new Rectangle(Point.Empty, cell);
-			}
-
 			var scale = Math.Min((double)cell.Width / image.Width, (double)cell.Height / image.Height);
 			var size = new Size(Math.Max(1, (int)(image.Width * scale)), Math.Max(1, (int)(image.Height * scale)));
 			return new Rectangle(new Point((cell.Width - size.Width) / 2, (cell.Height - size.Height) / 2), size);
