@@ -156,6 +156,21 @@ namespace Tests
 		}
 
 		[Fact]
+		public void BrowserOpensTheHomeFolderWhenTheSavedOneIsGone()
+		{
+			var host = new Host();
+			Settings.Default.Path = Path.Combine(Files.Dir(), "gone");
+
+			host.Container.Resolve<IImageSourceConnector>().Connect();
+
+			var browser = (ImageBrowser)host.Container.Resolve<IFileBrowserProvider>().Browser;
+			var home = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+			Assert.Equal(home, browser.Text);
+			Assert.Equal(home, Settings.Default.Path);
+			browser.Close();
+		}
+
+		[Fact]
 		public void AutoCaptureConnectsTheSourceFilesChosenByTheMask()
 		{
 			var dir = Files.Dir();

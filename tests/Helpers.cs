@@ -1,7 +1,9 @@
+using System;
 using System.Drawing;
 using ImageFormatConverter = Mars.inPhoto.PhotoProcessor.ImageFormatConverter;
 using System.IO;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using Mars.inPhoto.PhotoProcessor;
 using Xunit;
 
@@ -11,6 +13,17 @@ namespace Tests
 {
 	static class Files
 	{
+		/// <summary>
+		/// Before any test reads a setting: settings files and the trash go into a temporary
+		/// folder of the run's own, not the user's.
+		/// </summary>
+		[ModuleInitializer]
+		internal static void KeepSettingsAndTrashApart()
+		{
+			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Dir("config"));
+			Environment.SetEnvironmentVariable("XDG_DATA_HOME", Dir("data"));
+		}
+
 		public static string Dir(params string[] parts)
 		{
 			var dir = Path.Combine(new[] { Path.GetTempPath(), "pp-tests", Path.GetRandomFileName() }.Concat(parts).ToArray());
@@ -42,5 +55,16 @@ namespace Tests
 
 			return path;
 		}
+	}
+}
+
+namespace System.Runtime.CompilerServices
+{
+	/// <summary>
+	/// The compiler's marker for a module initializer, which .NET Framework does not define.
+	/// </summary>
+	[AttributeUsage(AttributeTargets.Method)]
+	sealed class ModuleInitializerAttribute : Attribute
+	{
 	}
 }

@@ -107,7 +107,7 @@ namespace Tests
 
 				Assert.False(File.Exists(source));
 				Assert.True(File.Exists(Path.Combine(Settings.Default.Destination, name)));
-				var trash = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), ".local/share/Trash/files", name);
+				var trash = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Trash", "files", name);
 				Assert.Equal(recycle, File.Exists(trash));
 			}
 		}

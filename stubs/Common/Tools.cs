@@ -67,13 +67,14 @@ namespace Mars.Common.Tools
 		}
 
 		/// <summary>
-		/// Moves the file into the user's trash folder (~/.local/share/Trash/files), under a new
-		/// name when one of that name is already there.
+		/// Moves the file into the user's freedesktop trash (Trash/files under the local application
+		/// data folder: XDG_DATA_HOME, by default ~/.local/share), under a new name when one of
+		/// that name is already there.
 		/// </summary>
 		public static void MoveToRecycleBin(string path)
 		{
-			var home = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
-			var trash = Directory.CreateDirectory(Path.Combine(home, ".local/share/Trash/files")).FullName;
+			var data = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
+			var trash = Directory.CreateDirectory(Path.Combine(data, "Trash", "files")).FullName;
 			var target = Path.Combine(trash, Path.GetFileName(path));
 			for( var i = 2; File.Exists(target) || Directory.Exists(target); i++ )
 			{

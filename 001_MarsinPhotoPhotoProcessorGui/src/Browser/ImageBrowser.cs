@@ -41,6 +41,11 @@ namespace Mars.inPhoto.PhotoProcessor.Gui.Browser
         public void Navigate(string path)
         {
             var folder = new ShellItem(path).FileSystemPath;
+            if (!Directory.Exists(folder))
+            {
+                folder = new ShellItem((string)PhotoProcessor.Properties.Settings.Default.Properties["Path"].DefaultValue).FileSystemPath;
+            }
+
             PhotoProcessor.Properties.Settings.Default.Path = folder;
             PhotoProcessor.Properties.Settings.Default.Save();
             Text = folder;
