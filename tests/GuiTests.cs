@@ -118,6 +118,13 @@ namespace Tests
 			Assert.True(Find<RadioButton>(page, "rbProcessingNecessary").Checked);
 			Assert.True(Find<GroupBox>(page, "groupFaceDetection").Enabled);
 			form.Close();
+
+			// Outside capture builds the saved method is not offered: saving keeps its name.
+			Mars.Common.AppInfo.IsCapture = false;
+			form = Open(new ProcessingOptionsPage());
+			form.Save();
+			Assert.Equal("Object", ImageProcessorModule.Properties.Settings.Default.ImageProcessingType);
+			form.Close();
 		}
 	}
 

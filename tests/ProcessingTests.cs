@@ -5,6 +5,7 @@ using System.IO;
 using System.Windows.Forms;
 using Autofac;
 using Mars.inPhoto.PhotoProcessor;
+using Mars.inPhoto.PhotoProcessor.Targets;
 using Mars.inPhoto.Core.CaptureDestinations;
 using Mars.inPhoto.Core.Processing;
 using Xunit;
@@ -64,6 +65,12 @@ namespace Tests
 				Assert.Contains(source, Assert.Single(host.Messages));
 				Assert.Equal(answer, File.GetLastWriteTimeUtc(source).Year > 2000);
 			}
+
+			// Yes, then the move fails (there is no result to move): the original stays.
+			var kept = Files.Image(Files.Dir(), "a.png");
+			var target = new Host { Answer = true }.Container.Resolve<OriginalFileTarget>();
+			Assert.False(target.Accept(Path.Combine(Files.Dir(), "gone.png"), kept));
+			Assert.True(File.Exists(kept));
 		}
 
 		[Fact]
@@ -91,7 +98,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void RemoveDeletesTheSourceOrMovesItToTheTrash()
+		public void RemoveDeletesTheSourceOrMovesItToTheTrashOnceTheResultIsTaken()
 		{
 			foreach( var recycle in new[] { false, true } )
 			{
@@ -110,6 +117,15 @@ namespace Tests
 				var trash = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Trash", "files", name);
 				Assert.Equal(recycle, File.Exists(trash));
 			}
+
+			// The destination holds a file of that name and the answer is no: the source stays.
+			var declined = new Host();
+			var kept = Files.Image(Files.Dir(), "a.png");
+			Settings.Default.PlaceInSource = false;
+			Settings.Default.Destination = Path.GetDirectoryName(Files.Image(Files.Dir(), "a.png"));
+			Settings.Default.Remove = true;
+			Assert.Equal(CaptureResult.SUCCESS, declined.Capture<FileCaptureDestination>(kept));
+			Assert.True(File.Exists(kept));
 		}
 
 		[Fact]

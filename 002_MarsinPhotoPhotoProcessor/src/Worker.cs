@@ -399,15 +399,16 @@ namespace Mars.inPhoto.PhotoProcessor
 
 			string destFile = IOUtils.CombinePath(parameters.UnprocessedDestination, Path.GetFileName(sourceFile));
 
-			// When the target exists and overwrite is declined, the move is still attempted and
-			// File.Copy throws, which goes to the file error path.
+			// When the target exists, it is replaced only after overwrite is confirmed and the copy
+			// is in place beside it; when overwrite is declined the file is left where it is.
 			if (File.Exists(destFile) && ShouldOverwriteFile(destFile))
 			{
+				string copyFile = IOUtils.CombinePath(parameters.UnprocessedDestination, Path.GetRandomFileName());
+				MoveFile(sourceFile, copyFile);
 				DeleteFile(destFile);
-
-				MoveFile(sourceFile, destFile);
+				File.Move(copyFile, destFile);
 			}
-			else
+			else if (!File.Exists(destFile))
 			{
 				MoveFile(sourceFile, destFile);
 			}
@@ -438,8 +439,7 @@ namespace Mars.inPhoto.PhotoProcessor
 				File.Delete(context.WorkingFile);
 
 				++CanceledCount;
-				// When RemoveSource is on, SendToTarget has already deleted the source before this
-				// call.
+				// When RemoveSource is on, SendToTarget has put the source back before this call.
 				MoveUnprocessedFile(context.SourceFile);
 			}
 
@@ -508,14 +508,32 @@ namespace Mars.inPhoto.PhotoProcessor
 
 		bool SendToTarget(FileProcessingContext context)
 		{
-			// send to destination
+			// send to destination; a removed source is copied aside first and put back when the
+			// target does not take the file
+			string removedSource = context.WorkingFile + ".source";
+			bool accepted = false;
 
 			if (parameters.RemoveSource)
 			{
+				File.Copy(context.SourceFile, removedSource, true);
 				DeleteFile(context.SourceFile);
 			}
 
-			return parameters.Target.Accept(context.WorkingFile, context.SourceFile);
+			try
+			{
+				accepted = parameters.Target.Accept(context.WorkingFile, context.SourceFile);
+			}
+			finally
+			{
+				if (parameters.RemoveSource && !accepted)
+				{
+					File.Copy(removedSource, context.SourceFile, true);
+				}
+
+				File.Delete(removedSource);
+			}
+
+			return accepted;
 		}
 		
 		void DeleteFile(string path)

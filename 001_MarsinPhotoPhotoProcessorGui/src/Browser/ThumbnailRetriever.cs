@@ -211,8 +211,10 @@ namespace Mars.inPhoto.PhotoProcessor.Gui.Browser
                 // The thumbnail is requested at the fitted size, then drawn into a full-size cell
                 // at the returned offset, so every list image has the same dimensions.
                 var placeAt = ResizingUtils.StretchTo(item.ImageSize, ImageSize);
-                Image image = ThumbnailCreator.GetThumbNail(item.ShellItem, placeAt.Size);
-                shellImage = StretchImage(image, placeAt);
+                using (Image image = ThumbnailCreator.GetThumbNail(item.ShellItem, placeAt.Size))
+                {
+                    shellImage = StretchImage(image, placeAt);
+                }
             }
             catch (UnauthorizedAccessException ex)
             {

@@ -111,8 +111,10 @@ namespace Mars.inPhoto.PhotoProcessor.Gui.Options
                 Core.Properties.Settings.Default.ProcessingWindowMode = (int)ImageProcessorMode.OnError;
 
             var oldAlgorithmName = Settings.Default.ImageProcessingType;
-            // Assumes an item is selected; a null selection throws when Name is read.
+            // With no item selected (the saved method is not offered here), the saved name stays.
             var algorithm = (IImageProcessingAlgorithm)cmbProcessingType.SelectedItem;
+            if (algorithm == null)
+                return;
             Settings.Default.ImageProcessingType = algorithm.Name;
             // The method's own settings are reset only when the method actually changes, so saving
             // the same choice keeps them.

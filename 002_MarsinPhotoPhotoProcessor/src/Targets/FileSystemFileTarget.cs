@@ -19,12 +19,13 @@ namespace Mars.inPhoto.PhotoProcessor.Targets
 		}
 
 		/// <summary>
-		/// An existing destination is deleted only after overwrite is confirmed. Returns false when
-		/// the file is skipped or the move fails.
+		/// An existing destination is deleted only after overwrite is confirmed and the file has been
+		/// moved in beside it. Returns false when the file is skipped or the move fails.
 		/// </summary>
 		public bool Accept(string filePath, string sourceFile)
 		{
 			var destPath = GetTargetPath(filePath, sourceFile);
+			var movePath = destPath;
 			if( File.Exists(destPath) )
 			{
 				if( !ShouldOverwriteFile(destPath) )
@@ -34,14 +35,20 @@ namespace Mars.inPhoto.PhotoProcessor.Targets
 					return false;
 				}
 
-				FileSystemService.DeleteFile(destPath);
+				movePath = Path.Combine(Path.GetDirectoryName(destPath), Path.GetRandomFileName());
 			}
 
-			if( !FileSystemService.MoveFile(filePath, destPath) )
+			if( !FileSystemService.MoveFile(filePath, movePath) )
 			{
 				Console.Out.WriteLine("\tFailed to save to: {0}", destPath);
 				Log.InfoFormat("Failed to save to: {0}", destPath);
 				return false;
+			}
+
+			if( movePath != destPath )
+			{
+				FileSystemService.DeleteFile(destPath);
+				File.Move(movePath, destPath);
 			}
 
 			Console.Out.WriteLine("\tSaved to: {0}", destPath);
