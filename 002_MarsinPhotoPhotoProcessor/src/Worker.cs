@@ -33,167 +33,14 @@ namespace Mars.inPhoto.PhotoProcessor
 		/// Each event field starts as an empty handler, so it is never null and can be invoked
 		/// without a check.
 		/// </summary>
-		private EventHandler<EventArgs<int>> delFileProcessing = (s, e) => { };
-		public event EventHandler<EventArgs<int>> FileProcessing
-		{
-			add
-			{
-				EventHandler<EventArgs<int>> orig, comb;
-				// Lock-free add: if another thread changed the field between the read and the
-				// swap, retry with the new value.
-				do
-				{
-					orig = this.delFileProcessing;
-					comb = (EventHandler<EventArgs<int>>)Delegate.Combine(orig, value);
-				} while (System.Threading.Interlocked.CompareExchange(ref this.delFileProcessing, comb, orig) != orig);
-			}
-			remove
-			{
-				EventHandler<EventArgs<int>> orig, comb;
-				do
-				{
-					orig = this.delFileProcessing;
-					comb = (EventHandler<EventArgs<int>>)Delegate.Remove(orig, value);
-				} while (System.Threading.Interlocked.CompareExchange(ref this.delFileProcessing, comb, orig) != orig);
-			}
-		}
-		private EventHandler<EventArgs<int>> delFileProcessed = (s, e) => { };
-		public event EventHandler<EventArgs<int>> FileProcessed
-		{
-			add
-			{
-				EventHandler<EventArgs<int>> orig, comb;
-				do
-				{
-					orig = this.delFileProcessed;
-					comb = (EventHandler<EventArgs<int>>)Delegate.Combine(orig, value);
-				} while (System.Threading.Interlocked.CompareExchange(ref this.delFileProcessed, comb, orig) != orig);
-			}
-			remove
-			{
-				EventHandler<EventArgs<int>> orig, comb;
-				do
-				{
-					orig = this.delFileProcessed;
-					comb = (EventHandler<EventArgs<int>>)Delegate.Remove(orig, value);
-				} while (System.Threading.Interlocked.CompareExchange(ref this.delFileProcessed, comb, orig) != orig);
-			}
-		}
+		public event EventHandler<EventArgs<int>> FileProcessing = (s, e) => { };
+		public event EventHandler<EventArgs<int>> FileProcessed = (s, e) => { };
+		public event EventHandler<FileEventArgs> FilePostProcess = (s, e) => { };
+		public event EventHandler<FileErrorEventArgs> FileError = (s, e) => { };
+		public event EventHandler<EventArgs<string>> ProcessingError = (s, e) => { };
+		public event EventHandler<EventArgs<CaptureResult>> Completed = (s, e) => { };
+		public event EventHandler<FileOverwriteEventArgs> QueryFileOverwrite = (s, e) => { };
 
-		private EventHandler<FileEventArgs> delFilePostProcess = (s, e) => { };
-		public event EventHandler<FileEventArgs> FilePostProcess
-		{
-			add
-			{
-				EventHandler<FileEventArgs> orig, comb;
-				do
-				{
-					orig = this.delFilePostProcess;
-					comb = (EventHandler<FileEventArgs>)Delegate.Combine(orig, value);
-				} while (System.Threading.Interlocked.CompareExchange(ref this.delFilePostProcess, comb, orig) != orig);
-			}
-			remove
-			{
-				EventHandler<FileEventArgs> orig, comb;
-				do
-				{
-					orig = this.delFilePostProcess;
-					comb = (EventHandler<FileEventArgs>)Delegate.Remove(orig, value);
-				} while (System.Threading.Interlocked.CompareExchange(ref this.delFilePostProcess, comb, orig) != orig);
-			}
-		}
-
-		private EventHandler<FileErrorEventArgs> delFileError = (s, e) => { };
-		public event EventHandler<FileErrorEventArgs> FileError
-		{
-			add
-			{
-				EventHandler<FileErrorEventArgs> orig, comb;
-				do
-				{
-					orig = this.delFileError;
-					comb = (EventHandler<FileErrorEventArgs>)Delegate.Combine(orig, value);
-				} while (System.Threading.Interlocked.CompareExchange(ref this.delFileError, comb, orig) != orig);
-			}
-			remove
-			{
-				EventHandler<FileErrorEventArgs> orig, comb;
-				do
-				{
-					orig = this.delFileError;
-					comb = (EventHandler<FileErrorEventArgs>)Delegate.Remove(orig, value);
-				} while (System.Threading.Interlocked.CompareExchange(ref this.delFileError, comb, orig) != orig);
-			}
-		}
-
-		private EventHandler<EventArgs<string>> delProcessingError = (s, e) => { };
-		public event EventHandler<EventArgs<string>> ProcessingError
-		{
-			add
-			{
-				EventHandler<EventArgs<string>> orig, comb;
-				do
-				{
-					orig = this.delProcessingError;
-					comb = (EventHandler<EventArgs<string>>)Delegate.Combine(orig, value);
-				} while (System.Threading.Interlocked.CompareExchange(ref this.delProcessingError, comb, orig) != orig);
-			}
-			remove
-			{
-				EventHandler<EventArgs<string>> orig, comb;
-				do
-				{
-					orig = this.delProcessingError;
-					comb = (EventHandler<EventArgs<string>>)Delegate.Remove(orig, value);
-				} while (System.Threading.Interlocked.CompareExchange(ref this.delProcessingError, comb, orig) != orig);
-			}
-		}
-
-		private EventHandler<EventArgs<CaptureResult>> delCompleted = (s, e) => { };
-		public event EventHandler<EventArgs<CaptureResult>> Completed
-		{
-			add
-			{
-				EventHandler<EventArgs<CaptureResult>> orig, comb;
-				do
-				{
-					orig = this.delCompleted;
-					comb = (EventHandler<EventArgs<CaptureResult>>)Delegate.Combine(orig, value);
-				} while (System.Threading.Interlocked.CompareExchange(ref this.delCompleted, comb, orig) != orig);
-			}
-			remove
-			{
-				EventHandler<EventArgs<CaptureResult>> orig, comb;
-				do
-				{
-					orig = this.delCompleted;
-					comb = (EventHandler<EventArgs<CaptureResult>>)Delegate.Remove(orig, value);
-				} while (System.Threading.Interlocked.CompareExchange(ref this.delCompleted, comb, orig) != orig);
-			}
-		}
-
-		private EventHandler<FileOverwriteEventArgs> delQueryFileOverwrite = (s, e) => { };
-		public event EventHandler<FileOverwriteEventArgs> QueryFileOverwrite
-		{
-			add
-			{
-				EventHandler<FileOverwriteEventArgs> orig, comb;
-				do
-				{
-					orig = this.delQueryFileOverwrite;
-					comb = (EventHandler<FileOverwriteEventArgs>)Delegate.Combine(orig, value);
-				} while (System.Threading.Interlocked.CompareExchange(ref this.delQueryFileOverwrite, comb, orig) != orig);
-			}
-			remove
-			{
-				EventHandler<FileOverwriteEventArgs> orig, comb;
-				do
-				{
-					orig = this.delQueryFileOverwrite;
-					comb = (EventHandler<FileOverwriteEventArgs>)Delegate.Remove(orig, value);
-				} while (System.Threading.Interlocked.CompareExchange(ref this.delQueryFileOverwrite, comb, orig) != orig);
-			}
-		}
 		public class Parameters
 		{
 			public string[] Files { get; private set; }
@@ -458,12 +305,12 @@ namespace Mars.inPhoto.PhotoProcessor
 
 		void OnFileProcessing(int fileCount)
 		{
-			this.delFileProcessing(this, new EventArgs<int>() { Data = fileCount });
+			FileProcessing(this, new EventArgs<int>() { Data = fileCount });
 		}
 
 		void OnFileProcessed(int fileCount)
 		{
-			this.delFileProcessed(this, new EventArgs<int>() { Data = fileCount });
+			FileProcessed(this, new EventArgs<int>() { Data = fileCount });
 		}
 
 		bool OnFileError(string fileName, Exception exception)
@@ -474,7 +321,7 @@ namespace Mars.inPhoto.PhotoProcessor
 			// Cancel starts false, so with no handler setting it the batch continues past the
 			// error.
 			var eventArgs = new FileErrorEventArgs() { FileName = fileName, Error = exception.Message, Cancel = false };
-			this.delFileError(this, eventArgs);
+			FileError(this, eventArgs);
 
 			return eventArgs.Cancel;
 		}
@@ -484,26 +331,26 @@ namespace Mars.inPhoto.PhotoProcessor
 			string message = string.Format("Processing error: {0}", exception);
 			Log.Error(message);
 
-			this.delProcessingError(this, new EventArgs<string>() { Data = exception.Message });
+			ProcessingError(this, new EventArgs<string>() { Data = exception.Message });
 		}
 
 		void OnCompleted(CaptureResult result)
 		{
-			this.delCompleted(this, new EventArgs<CaptureResult>() { Data = result });
+			Completed(this, new EventArgs<CaptureResult>() { Data = result });
 		}
 
 		bool ShouldOverwriteFile(string destFile)
 		{
 			// Defaults to not overwriting when no handler answers.
 			var eventArgs = new FileOverwriteEventArgs() { FileName = destFile, ShouldOverwrite = false };
-			this.delQueryFileOverwrite(this, eventArgs);
+			QueryFileOverwrite(this, eventArgs);
 
 			return eventArgs.ShouldOverwrite;
 		}
 
 		void OnPostProcess(FileProcessingContext context)
 		{
-			delFilePostProcess(this, new FileEventArgs() { FileName = context.WorkingFile });
+			FilePostProcess(this, new FileEventArgs() { FileName = context.WorkingFile });
 		}
 
 		bool SendToTarget(FileProcessingContext context)
