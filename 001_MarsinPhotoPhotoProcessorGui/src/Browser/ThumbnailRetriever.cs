@@ -235,8 +235,7 @@ namespace Mars.inPhoto.PhotoProcessor.Gui.Browser
 
         private Image StretchImage(Image image, Rectangle rect)
         {
-            var size = ImageSize;
-            var stretchedImage = new Bitmap(size.Width, ImageSize.Height);
+            var stretchedImage = new Bitmap(ImageSize.Width, ImageSize.Height);
             using (var graphics = Graphics.FromImage(stretchedImage))
             {
                 graphics.DrawImage(image, rect.Location);
@@ -264,8 +263,7 @@ namespace Mars.inPhoto.PhotoProcessor.Gui.Browser
                 }
                 else
                 {
-                    var lv = item.ListViewItem.ListView;
-                    Log.WarnFormat("ERROR: thumbnail image index is out of bounds ({0} : [0..{1}]) for {2}\r\n\t(VirtualMode={3}, Items.Count={4})", idx, lv.VirtualListSize, item.ImagePath, lv.VirtualMode, lv.Items.Count);
+                    Log.WarnFormat("ERROR: thumbnail image index is out of bounds ({0} : [0..{1}]) for {2}\r\n\t(VirtualMode={3}, Items.Count={4})", idx, listView.VirtualListSize, item.ImagePath, listView.VirtualMode, listView.Items.Count);
                     PreviewLog.Instance.ThumbnailRejected(item.ImagePath, item.ImageIndex, image, idx);
                 }
             });

@@ -74,8 +74,7 @@ namespace Mars.inPhoto.PhotoProcessor.Gui.Options
             var oldIndex = -1;
             for (var index = 0; index < cbUpdatesPeriod.Items.Count; index++)
             {
-                var item = cbUpdatesPeriod.Items[index];
-                var enumItem = item as EnumItem<UpdatePeriod>;
+                var enumItem = cbUpdatesPeriod.Items[index] as EnumItem<UpdatePeriod>;
 
                 // Items are compared by enum value, not by display text, so the match does not
                 // depend on the localised description.

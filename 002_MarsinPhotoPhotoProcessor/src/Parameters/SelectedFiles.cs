@@ -65,7 +65,7 @@ namespace Mars.inPhoto.PhotoProcessor.Parameters
 
             try
             {
-                foreach (IEnumerable<string> files in path.GetDirectories().Select(path1 => Collect(path1, pattern)))
+                foreach (IEnumerable<string> files in path.GetDirectories().Select(directory => Collect(directory, pattern)))
                     result.AddRange(files);
             }
             catch (Exception e)
